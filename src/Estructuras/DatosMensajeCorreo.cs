@@ -1,0 +1,6 @@
+namespace EnvioCorreo.Estructuras
+{
+    public class DatosMensajeCorreo
+    {
+    }
+}

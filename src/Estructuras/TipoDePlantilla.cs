@@ -1,0 +1,7 @@
+namespace EnvioCorreo.Estructuras
+{
+    public enum TipoDePlantilla
+    {
+        TablaObservaciones = 1
+    }
+}
