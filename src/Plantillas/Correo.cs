@@ -40,8 +40,6 @@ namespace EnvioCorreo.Plantillas
                 newMail.IsBodyHtml = true;
                 newMail.Priority = MailPriority.High;
 
-                string userState = "Test del mensaje";
-
                 SmtpClient smtp = new SmtpClient()
                 {
                     Credentials = new NetworkCredential(datosCorreo.CorreoSalida, datosCorreo.ContraseñaCorreoSalida),
@@ -50,7 +48,7 @@ namespace EnvioCorreo.Plantillas
                     EnableSsl = datosCorreo.EnableSsl,
                 };
 
-                smtp.SendAsync(newMail, userState);
+                smtp.Send(newMail);
             }
             catch (Exception ex)
             {
