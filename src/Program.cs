@@ -17,9 +17,9 @@ namespace EnvioCorreo
             datosCorreo.De = "Robot correo SAM: <operaciones@empresa.example>";
             datosCorreo.ContraseñaCorreoSalida = "<SMTP_PASSWORD>";
             datosCorreo.CorreoSalida = "robot.pruebas@correo.example";
-            datosCorreo.Host = "smtp.gmail.com";
-            datosCorreo.Port = 587;
-            datosCorreo.EnableSsl = true;
+            datosCorreo.Host = args.Length > 0 ? args[0] : "smtp.gmail.com";
+            datosCorreo.Port = args.Length > 1 ? int.Parse(args[1]) : 587;
+            datosCorreo.EnableSsl = args.Length > 2 ? bool.Parse(args[2]) : true;
 
             NO.Encabezado = "Saludos";
             NO.Nombre = "Juan Pérez López";
