@@ -16,7 +16,7 @@ namespace EnvioCorreo.Plantillas
                           "<td style='border-collapse:collapse;padding:40px 20px'>" +
                             "<table style='border-collapse:collapse;margin:0 auto;max-width:600px;padding:0;width:100%'>" + "<tbody>" +
                                 "<tr>" + "<td bgcolor='#FFF' style='border-collapse:collapse;color:#e9e9e9;font-size:0;height:0;padding:0;width:100%'>" +
-                                    "469 695 - Inicia sesión con el siguiente código de confirmación." +
+                                    "{1} - Inicia sesión con el siguiente código de confirmación." +
                                 "</td>" + "</tr>" +
                                 "<tr>" +
                                   "<td bgcolor='#AEB6BF' style='border-collapse:collapse;padding:0;width:100%'>" +
