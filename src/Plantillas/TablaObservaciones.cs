@@ -11,7 +11,7 @@ namespace EnvioCorreo.Plantillas
                 "<table width='100%' cellpadding='0' cellspacing='0'><tbody>" +
                     "<tr>" +
                     "<td>" +
-                    "<h3 style='text-decoration:none;font:bold 16px/20px HelveticaNeue,Helvetica,Arial,sans-serif;color:#00c' target='_blank'>" + mensajeFila.Titulo + "</h4></td></tr>" +
+                    "<h3 style='text-decoration:none;font:bold 16px/20px HelveticaNeue,Helvetica,Arial,sans-serif;color:#00c' target='_blank'>" + mensajeFila.Titulo + "</h3></td></tr>" +
                     "<tr>" +
                     "<td style = 'font:15px/18px HelveticaNeue,Helvetica,Arial,sans-serif;color:#6f6f6f'><span style= 'color:#000'></span>" +
                     "</td></tr>" +
