@@ -40,7 +40,7 @@ namespace EnvioCorreo.Plantillas
                 newMail.IsBodyHtml = true;
                 newMail.Priority = MailPriority.High;
 
-                SmtpClient smtp = new SmtpClient()
+                using SmtpClient smtp = new SmtpClient()
                 {
                     Credentials = new NetworkCredential(datosCorreo.CorreoSalida, datosCorreo.ContraseñaCorreoSalida),
                     Host = datosCorreo.Host,
