@@ -10,10 +10,8 @@ namespace EnvioCorreo
         {
             try
             {
-                DatosCorreo correo = datosCorreo;
-                DatosTablaObservaciones obs = datosTablaObservaciones;
                 Plantillas.TablaObservaciones tablaObservaciones = new Plantillas.TablaObservaciones();
-                tablaObservaciones.GenerarCorreo(correo, obs);
+                tablaObservaciones.GenerarCorreo(datosCorreo, datosTablaObservaciones);
             }
             catch (Exception ex)
             {
@@ -26,10 +24,8 @@ namespace EnvioCorreo
         {
             try
             {
-                DatosCorreo correo = datosCorreo;
-                DatosNotificacionUno obs = datosNotificacionUno;
                 Plantillas.NotificacionUno tablaObservaciones = new Plantillas.NotificacionUno();
-                tablaObservaciones.GenerarCorreo(correo, obs);
+                tablaObservaciones.GenerarCorreo(datosCorreo, datosNotificacionUno);
             }
             catch (Exception ex)
             {
@@ -42,10 +38,8 @@ namespace EnvioCorreo
         {
             try
             {
-                DatosCorreo correo = datosCorreo;
-                DatosNotificacionContraseña obs = datosNotificacionContraseña;
                 Plantillas.NotificacionContraseña NotificacionContraseña = new Plantillas.NotificacionContraseña();
-                NotificacionContraseña.GenerarCorreo(correo, obs);
+                NotificacionContraseña.GenerarCorreo(datosCorreo, datosNotificacionContraseña);
             }
             catch (Exception ex)
             {
@@ -58,10 +52,8 @@ namespace EnvioCorreo
         {
             try
             {
-                DatosCorreo correo = datosCorreo;
-                DatosCodigoAcceso obs = datosCodigoAcceso;
                 Plantillas.CodigoAcceso CodigoAcceso = new Plantillas.CodigoAcceso();
-                CodigoAcceso.GenerarCorreo(correo, obs);
+                CodigoAcceso.GenerarCorreo(datosCorreo, datosCodigoAcceso);
             }
             catch (Exception ex)
             {
@@ -74,9 +66,8 @@ namespace EnvioCorreo
         {
             try
             {
-                DatosCorreo correo = datosCorreo;
                 Plantillas.CorreoSimple CorreoSimple = new Plantillas.CorreoSimple();
-                CorreoSimple.GenerarCorreo(correo, html);
+                CorreoSimple.GenerarCorreo(datosCorreo, html);
             }
             catch (Exception ex)
             {
