@@ -24,8 +24,8 @@ namespace EnvioCorreo
         {
             try
             {
-                Plantillas.NotificacionUno tablaObservaciones = new Plantillas.NotificacionUno();
-                tablaObservaciones.GenerarCorreo(datosCorreo, datosNotificacionUno);
+                Plantillas.NotificacionUno notificacionUno = new Plantillas.NotificacionUno();
+                notificacionUno.GenerarCorreo(datosCorreo, datosNotificacionUno);
             }
             catch (Exception ex)
             {
