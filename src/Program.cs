@@ -7,7 +7,7 @@ namespace EnvioCorreo
     {
         private static void Main(string[] args)
         {
-            DatosNotificacionContraseña NO = new DatosNotificacionContraseña();
+            DatosNotificacionContraseña datosNotificacionContraseña = new DatosNotificacionContraseña();
             DatosCorreo datosCorreo = new DatosCorreo();
             datosCorreo.A.Add("destinatario@correo.example");
 
@@ -21,16 +21,16 @@ namespace EnvioCorreo
             datosCorreo.Port = args.Length > 1 ? int.Parse(args[1]) : 587;
             datosCorreo.EnableSsl = args.Length > 2 ? bool.Parse(args[2]) : true;
 
-            NO.Encabezado = "Saludos";
-            NO.Nombre = "Juan Pérez López";
-            NO.Usuario = "usuario3";
-            NO.Contraseña = "<PASSWORD>";
-            NO.Pie = "El envio del correo es automatico, y no necesita ser contestado.";
-            NO.SubPie = "SAM " + DateTime.Now.Year.ToString();
+            datosNotificacionContraseña.Encabezado = "Saludos";
+            datosNotificacionContraseña.Nombre = "Juan Pérez López";
+            datosNotificacionContraseña.Usuario = "usuario3";
+            datosNotificacionContraseña.Contraseña = "<PASSWORD>";
+            datosNotificacionContraseña.Pie = "El envio del correo es automatico, y no necesita ser contestado.";
+            datosNotificacionContraseña.SubPie = "SAM " + DateTime.Now.Year.ToString();
 
             EnviarCorreo envioCorreo = new EnviarCorreo();
 
-            envioCorreo.EnviarCorreo_Plantilla_NotificacionContraseña(datosCorreo, NO);
+            envioCorreo.EnviarCorreo_Plantilla_NotificacionContraseña(datosCorreo, datosNotificacionContraseña);
         }
     }
 }
